@@ -1,0 +1,4 @@
+public abstract class BaseManager
+{
+	public abstract void Reload();
+}

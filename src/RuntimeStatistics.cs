@@ -1,0 +1,7 @@
+/// <summary>
+/// What happened in the stage being played.
+/// </summary>
+public class RuntimeStatistics
+{
+	public int useStep;
+}
