@@ -29,10 +29,10 @@ public class UIAdsInComming : UIWindow
 	{
 		base.OnUpdate();
 
-		// After one second on screen, hides and shows the ad. m_startTime is not reset here, so
-		// the check stays true on later updates.
+		// After one second on screen, hides and shows the ad once.
 		if (m_startTime > 0 && Timer.GetSysTimeSinceStartUp() - m_startTime > 1.0f)
 		{
+			m_startTime = 0;
 			HideWindow(true);
 			GlobalVars.Ads.ShowInsertAD(m_withInterval, m_insertId);
 			m_withInterval = false;

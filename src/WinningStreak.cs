@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class WinningStreak : BaseManager
@@ -48,9 +49,7 @@ public class WinningStreak : BaseManager
         set
         {
             lastActiveDate = value;
-            // The date is saved with Convert.ToString, so it parses back only under the same
-            // culture settings.
-            DB.SetString(Key_Last_Active, Convert.ToString(lastActiveDate));
+            DB.SetString(Key_Last_Active, Convert.ToString(lastActiveDate, CultureInfo.InvariantCulture));
         }
     }
 
@@ -82,7 +81,7 @@ public class WinningStreak : BaseManager
     private void InitData()
     {
         // With no saved date this falls back to DateTime.MinValue.
-        LastActiveDate = Convert.ToDateTime(DB.GetString(Key_Last_Active, Convert.ToString(DateTime.MinValue)));
+        LastActiveDate = Convert.ToDateTime(DB.GetString(Key_Last_Active, Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
 
         CurrentLevel = DB.GetInt(Key_Current_Level);
 

@@ -85,6 +85,9 @@ public class AdPromptTests
 
 		GlobalVars.Ads.LastShownInsertId = null;
 		Host.Frames(10);
+		window.ShowWindow();
+		Host.Frames(2);
+		Assert.True(window.Visible);
 		Assert.Null(GlobalVars.Ads.LastShownInsertId);
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -52,6 +53,14 @@ public class StreakTests
 		ReloadAt(new DateTime(2026, 12, 18, 9, 0, 0));
 		Assert.True(streak.IsActive);
 		Assert.Equal(new DateTime(2026, 12, 18), streak.LastActiveDate);
+
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		streak.LastActiveDate = new DateTime(2026, 12, 18);
+		CultureInfo.CurrentCulture = new CultureInfo("en-US");
+		ReloadAt(GlobalVars.TimeNow);
+		CultureInfo.CurrentCulture = culture;
+		Assert.True(streak.IsActive);
 
 		LocalUser.Current.StageAvailableCount = 4;
 		ReloadAt(GlobalVars.TimeNow);
