@@ -343,13 +343,13 @@ public class WinningStreak : BaseManager
         });
 
         // The level is held in TempLevel and reset to zero so a loss clears the streak;
-        // RweardLevelUp restores it and adds one.
+        // RewardLevelUp restores it and adds one.
         TempLevel = CurrentLevel;
         
         CurrentLevel = 0;
     }
 
-    public void RweardLevelUp()
+    public void RewardLevelUp()
     {
         CurrentLevel = TempLevel;
 

@@ -30,7 +30,7 @@ public class StreakTests
 	{
 		streak.CurrentLevel = level;
 		MapController.Instance.ClickStage(5);
-		streak.RweardLevelUp();
+		streak.RewardLevelUp();
 		GameState.Instance.QuitGame();
 		Host.Frames(15);
 		return UIWindowManager.Singleton.GetUIWindow<UIWinningStreak>();
