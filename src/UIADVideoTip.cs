@@ -8,7 +8,7 @@ public class UIADVideoTip : UIWindow
 
 	private UIButton buttonSure;
 	private UIButton buttonCancel;
-	private UIButton buttonClocs;
+	private UIButton buttonClose;
 
 	private Action action = null;
 	private Action cancelAction = null;
