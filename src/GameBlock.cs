@@ -15,7 +15,7 @@ public class GameBlock
 		UISprite sprite = m_blockTransform.GetComponent<UISprite>();
 		if (special != TSpecialBlock.Nothing)
 		{
-			sprite.spriteName = GameUitil.GetSpecialImgStr(special);
+			sprite.spriteName = GameUtil.GetSpecialImgStr(special);
 		}
 		else
 		{

@@ -324,7 +324,7 @@ public class WinningStreak : BaseManager
 
             float delay = FlyEffectManager.Singleton.AddFlyEffect(
                 EffectSprite.GameElemSprite1,
-                GameUitil.GetSpecialImgStr(block.special),
+                GameUtil.GetSpecialImgStr(block.special),
                 "stepanim",
                 startPos,
                 endPos,

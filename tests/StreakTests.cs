@@ -86,7 +86,7 @@ public class StreakTests
 		Assert.Equal(specials[0].color.ToString(), specials[0].m_blockTransform.GetComponent<UISprite>().spriteName);
 
 		Host.Frames(20);
-		Assert.All(specials, block => Assert.Equal(GameUitil.GetSpecialImgStr(block.special), block.m_blockTransform.GetComponent<UISprite>().spriteName));
+		Assert.All(specials, block => Assert.Equal(GameUtil.GetSpecialImgStr(block.special), block.m_blockTransform.GetComponent<UISprite>().spriteName));
 		Assert.Contains(GameLogic.Singleton.m_helpBlock, specials);
 	}
 

@@ -1,4 +1,4 @@
-public static class GameUitil
+public static class GameUtil
 {
 	/// <summary>
 	/// The sprite name of a special.
