@@ -224,9 +224,9 @@ public class WinningStreak : BaseManager
 
                 for (int j = 0; j < blockDatas.Length; j++)
                 {
-                    string[] data = blockDatas[j].Split(':');
+                    string[] colorAndCount = blockDatas[j].Split(':');
                     
-                    temp[j] = new RewardData((TBlockColor)Enum.Parse(typeof(TBlockColor), data[0]), Convert.ToInt32(data[1]));
+                    temp[j] = new RewardData((TBlockColor)Enum.Parse(typeof(TBlockColor), colorAndCount[0]), Convert.ToInt32(colorAndCount[1]));
                 }
 
                 data.rewardDatas.Add(temp);
